@@ -101,7 +101,7 @@ namespace Enrollment
 			SetError(textBoxSid, textBoxSid.Text.Length != 8 ? $"The system id must be exactly {8} characters long! {textBoxSid.Text.Length} chars found." : null);
 			SetError(numericUpDownUid, numericUpDownUid.Value==Decimal.Zero ? "A user id <> 0 is required!" : null);
 
-			System.Security.Cryptography.RSACryptoServiceProvider? publicKeyOrNull = new System.Security.Cryptography.RSACryptoServiceProvider(8);
+			System.Security.Cryptography.RSACryptoServiceProvider? publicKeyOrNull = new System.Security.Cryptography.RSACryptoServiceProvider();
 			bool willBeEncrypted = !string.IsNullOrWhiteSpace(textBoxRsaPublicKey.Text);
 			if (willBeEncrypted)
 			{
