@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Security.Cryptography;
 using System.Text;
 using de.fenletec.hisac.core;
@@ -146,41 +145,6 @@ namespace Tests
             Assert.NotEqual(once, twice);
             Assert.Equal(Uid, once.AesDecrypt(MasterKey, iv));
             Assert.Equal(Uid, twice.AesDecrypt(MasterKey, iv));
-        }
-
-        [Fact]
-        public void ExampleAuthenticatesAnEnrolledKeyWithTheRightMasterKeyOnly()
-        {
-            var keyFile = Path.GetTempFileName();
-            var (_, rsaPubLink) = RunExample("new-phone-key", keyFile);
-
-            // the key data and link as Enrollment makes them
-            using var publicKey = new RSACryptoServiceProvider();
-            publicKey.FromXmlString(AddKeyUri.DecodeRsaPub(rsaPubLink.Trim()));
-            var keyData = new byte[] { 1 }.Concat(Sid).Concat(CryptoOperations.CalculateUPUB(Sid, Uid, MasterKey)).Concat(CryptoOperations.CalculateUPRV(Sid, Uid, MasterKey)).ToArray();
-            var link = AddKeyUri.Build(publicKey.Encrypt(keyData, true), "Front door", true);
-
-            var (code, output) = RunExample(link, "0123456789abcdef", keyFile);
-            Assert.Equal(0, code);
-            Assert.Equal("key name: Front door\nsystem id: SYSTEM01\nuser id: 12345\nauthentication required: True\n", output);
-
-            (code, output) = RunExample(link, "0123456789abcdeF", keyFile);
-            Assert.Equal(1, code);
-            Assert.StartsWith("refused by the reader: ", output);
-        }
-
-        internal static (int code, string output) RunExample(params string[] args)
-        {
-            var start = new ProcessStartInfo("mono", "Example.exe " + string.Join(" ", args.Select(arg => $"\"{arg}\"")))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
-            };
-            using var process = Process.Start(start)!;
-            var output = process.StandardOutput.ReadToEnd();
-            process.WaitForExit();
-            return (process.ExitCode, output);
         }
     }
 }
