@@ -179,7 +179,7 @@ namespace Enrollment
 			var emailaddress = textBoxEmail.Text;
 			var subject = "Your personal key for " + textBoxSid.Text + "..";
 			var uri = $"mailto:{emailaddress}?subject={System.Web.HttpUtility.UrlEncode(subject)}&body={System.Web.HttpUtility.UrlEncode(textBoxResultUrl.Text)}";
-			var psi = new ProcessStartInfo { FileName = uri, UseShellExecute = true };
+			var psi = new ProcessStartInfo { FileName = "xdg-open", Arguments = $"\"{uri}\"", UseShellExecute = false };
 			Process.Start(psi);
 		}
 
