@@ -193,6 +193,8 @@ namespace Enrollment
 
 		void pd_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
+			// Mono draws text in points whatever the page unit: in points, the name stays above the QR code.
+			e.Graphics?.PageUnit = System.Drawing.GraphicsUnit.Point;
 			try
 			{
 				Image img = Image.FromFile("logo.jpg"); ;
