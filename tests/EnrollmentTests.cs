@@ -74,9 +74,11 @@ namespace Tests
 
         static void DoubleClick(Control control) => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(control, new object[] { EventArgs.Empty });
 
-        static (int code, string output) RunExample(params string[] args)
+        static (int code, string output) RunExample(params string[] args) => Run("mono", "Example.exe " + string.Join(" ", args.Select(arg => $"\"{arg}\"")));
+
+        static (int code, string output) Run(string program, string arguments)
         {
-            var start = new ProcessStartInfo("mono", "Example.exe " + string.Join(" ", args.Select(arg => $"\"{arg}\"")))
+            var start = new ProcessStartInfo(program, arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -86,6 +88,19 @@ namespace Tests
             var output = process.StandardOutput.ReadToEnd();
             process.WaitForExit();
             return (process.ExitCode, output);
+        }
+
+        static T WaitFor<T>(Func<T?> found) where T : class
+        {
+            for (var tries = 0; tries < 120; tries++)
+            {
+                if (found() is T result)
+                {
+                    return result;
+                }
+                Thread.Sleep(500);
+            }
+            throw new TimeoutException();
         }
 
         static void Pump()
@@ -282,6 +297,52 @@ namespace Tests
             Assert.Equal("anna@example.com", Find<TextBox>("textBoxEmail").Text);
             Assert.False(Find<CheckBox>("checkBoxAutologoutTimer").Checked);
             Assert.Equal("1 journal entries.", Tool("toolStripButtonJournal").Text);
+        }
+
+        [Fact]
+        public void MailOpensAMailtoLinkWithTheKey()
+        {
+            var log = Path.GetTempFileName();
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
+            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs")) + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Fill();
+            EnrollAnswering("Yes");
+            Assert.False(Find<Button>("buttonMail").Enabled);
+
+            Click("buttonNext");
+            Fill(email: "anna@example.com");
+            EnrollAnswering("Yes");
+            Click("buttonMail");
+
+            var mail = WaitFor(() => File.ReadAllText(log) is { Length: > 0 } text ? text.Trim().Split('?') : null);
+            Assert.Equal("mailto:anna@example.com", mail[0]);
+            var query = System.Web.HttpUtility.ParseQueryString(mail[1]);
+            Assert.Equal("Your personal key for SYSTEM01..", query["subject"]);
+            Assert.Equal(Link, query["body"]);
+        }
+
+        [Fact]
+        public void PrintShowsTheKeyNameAboveAQrCodeOfTheLink()
+        {
+            var printed = Path.Combine(Environment.GetEnvironmentVariable("HOME")!, "PDF");
+            Directory.CreateDirectory(printed);
+            var before = Directory.GetFiles(printed);
+            Fill(keyName: "Garage");
+            EnrollAnswering("Yes");
+
+            Click("buttonPrint");
+
+            var (pdf, words) = WaitFor(() => Directory.GetFiles(printed).Except(before).FirstOrDefault() is string file && Run("pdftotext", $"-bbox \"{file}\" -") is (0, var text) ? Tuple.Create(file, text) : null);
+            var name = System.Text.RegularExpressions.Regex.Match(words, @"xMin=""[\d.]+"" yMin=""([\d.]+)"" xMax=""([\d.]+)"" yMax=""([\d.]+)"">Garage<");
+            Assert.True(name.Success, words);
+            var (top, right, bottom) = ((int)double.Parse(name.Groups[1].Value), (int)double.Parse(name.Groups[2].Value), (int)double.Parse(name.Groups[3].Value));
+            // nothing else is drawn beside the name
+            var strip = Path.GetTempFileName();
+            Run("pdftoppm", $"-r 72 -gray -singlefile -x {right + 2} -y {top} -W 400 -H {bottom - top} \"{pdf}\" {strip}");
+            Assert.All(File.ReadAllBytes(strip + ".pgm").Reverse().Take(400 * (bottom - top)), pixel => Assert.Equal(255, pixel));
+
+            Run("pdftoppm", $"-r 150 -png -singlefile \"{pdf}\" {strip}");
+            Assert.Equal((0, Link + "\n"), Run("zbarimg", $"-q --raw {strip}.png"));
         }
     }
 }
