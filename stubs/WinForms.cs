@@ -14,7 +14,6 @@ namespace Enrollment
         {
             public string PlaceholderText
             {
-                get => Hints.TryGetValue(box, out var hint) ? hint.Text : "";
                 set
                 {
                     if (!Hints.TryGetValue(box, out var hint))
