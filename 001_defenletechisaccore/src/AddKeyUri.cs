@@ -59,8 +59,12 @@ namespace de.fenletec.hisac.core
                 var param = HttpUtility.ParseQueryString(uri.Query);
                 crypted = int.TryParse(param?.GetValues("c")?.FirstOrDefault(), out int c) ? c != 0 : false;
                 name = param?.GetValues("n")?.FirstOrDefault();
-                data = Convert.FromBase64String(param?.GetValues("d")?.FirstOrDefault() ?? "");
-                return true;
+                try
+                {
+                    data = Convert.FromBase64String(param?.GetValues("d")?.FirstOrDefault() ?? "");
+                    return true;
+                }
+                catch (FormatException) { }
             }
 
             crypted = false;
