@@ -178,7 +178,7 @@ namespace Enrollment
 
 			var emailaddress = textBoxEmail.Text;
 			var subject = "Your personal key for " + textBoxSid.Text + "..";
-			var uri = $"mailto:{emailaddress}?subject={System.Web.HttpUtility.UrlEncode(subject)}&body={System.Web.HttpUtility.UrlEncode(textBoxResultUrl.Text)}";
+			var uri = $"mailto:{emailaddress}?subject={Uri.EscapeDataString(subject)}&body={Uri.EscapeDataString(textBoxResultUrl.Text)}";
 			var psi = new ProcessStartInfo { FileName = "xdg-open", Arguments = $"\"{uri}\"", UseShellExecute = false };
 			Process.Start(psi);
 		}
