@@ -197,11 +197,13 @@ namespace Enrollment
 			e.Graphics?.PageUnit = System.Drawing.GraphicsUnit.Point;
 			try
 			{
-				Image img = Image.FromFile("logo.jpg"); ;
+				using Image img = Image.FromFile("logo.jpg"); ;
 				e.Graphics?.DrawImage(img, 10, 30);
 			}
 			catch { }
-			e.Graphics?.DrawString(textBoxKeyName.Text, new Font("Arial", 16), new SolidBrush(Color.Black), new System.Drawing.PointF(90, 300));
+			using var font = new Font("Arial", 16);
+			using var brush = new SolidBrush(Color.Black);
+			e.Graphics?.DrawString(textBoxKeyName.Text, font, brush, new System.Drawing.PointF(90, 300));
 			e.Graphics?.DrawImage(pictureBox.Image, 83, 350);
 		}
 
