@@ -13,10 +13,7 @@ using Font = System.Drawing.Font;
 using Image = System.Drawing.Image;
 using MessageBox = System.Windows.Forms.MessageBox;
 using PrintDocument = System.Drawing.Printing.PrintDocument;
-using PrintPageEventArgs = System.Drawing.Printing.PrintPageEventArgs;
 using SolidBrush = System.Drawing.SolidBrush;
-using Timer = System.Windows.Forms.Timer;
-using TimeSpan = System.TimeSpan;
 
 namespace Enrollment
 {
@@ -97,8 +94,8 @@ namespace Enrollment
 			QRCodeGenerator qrGenerator = new QRCodeGenerator();
 
 
-			SetError(textBoxMk, textBoxMk.Text.Length != 16 ? $"The master key must be exactly {16} characters long! {textBoxMk.Text.Length} chars found." : null);
-			SetError(textBoxSid, textBoxSid.Text.Length != 8 ? $"The system id must be exactly {8} characters long! {textBoxSid.Text.Length} chars found." : null);
+			SetError(textBoxMk, textBoxMk.Text.Length != CryptoOperations.AES_KEY_LENGTH ? $"The master key must be exactly {CryptoOperations.AES_KEY_LENGTH} characters long! {textBoxMk.Text.Length} chars found." : null);
+			SetError(textBoxSid, textBoxSid.Text.Length != CryptoOperations.SID_LENGTH ? $"The system id must be exactly {CryptoOperations.SID_LENGTH} characters long! {textBoxSid.Text.Length} chars found." : null);
 			SetError(numericUpDownUid, numericUpDownUid.Value==Decimal.Zero ? "A user id <> 0 is required!" : null);
 
 			System.Security.Cryptography.RSACryptoServiceProvider? publicKeyOrNull = new System.Security.Cryptography.RSACryptoServiceProvider();
@@ -128,7 +125,7 @@ namespace Enrollment
 			{
 				if (String.IsNullOrWhiteSpace(textBoxKeyName.Text))
 				{
-					textBoxKeyName.Text = (string)$"User {numericUpDownUid.Value}";
+					textBoxKeyName.Text = $"User {numericUpDownUid.Value}";
 				}
 
 				var masterkey = Encoding.ASCII.GetBytes(textBoxMk.Text);
