@@ -98,13 +98,13 @@ namespace Enrollment
 			SetError(textBoxSid, textBoxSid.Text.Length != CryptoOperations.SID_LENGTH ? $"The system id must be exactly {CryptoOperations.SID_LENGTH} characters long! {textBoxSid.Text.Length} chars found." : null);
 			SetError(numericUpDownUid, numericUpDownUid.Value==Decimal.Zero ? "A user id <> 0 is required!" : null);
 
-			System.Security.Cryptography.RSACryptoServiceProvider? publicKeyOrNull = new System.Security.Cryptography.RSACryptoServiceProvider();
+			System.Security.Cryptography.RSACryptoServiceProvider publicKey = new System.Security.Cryptography.RSACryptoServiceProvider();
 			bool willBeEncrypted = !string.IsNullOrWhiteSpace(textBoxRsaPublicKey.Text);
 			if (willBeEncrypted)
 			{
 				try
 				{
-					publicKeyOrNull.FromXmlString(AddKeyUri.DecodeRsaPub(textBoxRsaPublicKey.Text));
+					publicKey.FromXmlString(AddKeyUri.DecodeRsaPub(textBoxRsaPublicKey.Text));
 					SetError(textBoxRsaPublicKey, null);
 				}
 				catch (Exception ex)
@@ -141,7 +141,7 @@ namespace Enrollment
 				var unencrypted = new byte[] { (byte)(checkAuthRequired.Checked ? 1 : 0) }.Concat(sid).Concat(upub).Concat(uprv).ToArray();
 
 				var content = willBeEncrypted
-					? publicKeyOrNull.Encrypt(unencrypted, true)
+					? publicKey.Encrypt(unencrypted, true)
 					: unencrypted;
 
 				var url = AddKeyUri.Build(content, textBoxKeyName.Text, willBeEncrypted);
