@@ -11,7 +11,7 @@ namespace de.fenletec.hisac.core
         public const int AUTH_CHALLENGE_LENGTH = 16;
         public const int UPUB_LENGTH = 32;
         public const int UPRV_LENGTH = 16;
-        public const int REQUEST_LENGTH = 8 + 16;
+        public const int REQUEST_LENGTH = SID_LENGTH + AUTH_CHALLENGE_LENGTH;
         public const int AUTH_RESPONSE_LENGTH = UPUB_LENGTH + 32;
 
         private static readonly byte[] SALT_IV = Encoding.UTF8.GetBytes("SALT_IV_PLACEHOLDER");
@@ -88,7 +88,7 @@ namespace de.fenletec.hisac.core
             {
                 throw new ArgumentOutOfRangeException(nameof(data), data.Length, "Data length invalid!");
             }
-            return (data[..8], data[8..]);
+            return (data[..SID_LENGTH], data[SID_LENGTH..]);
         }
 
         public static byte[] EncodeAuthResponse(IEnumerable<byte> authChallenge, byte[] UPUB, byte[] sID, byte[] uprvkey)
