@@ -59,13 +59,13 @@ namespace de.fenletec.hisac.core
                 throw new ArgumentOutOfRangeException(nameof(authResponse), authResponse.Length, "Invalid auth response length!");
             }
 
-            byte[] encDecData = authResponse[..UPUB_LENGTH];
-            byte[] encDecChallenge = authResponse[UPUB_LENGTH..];
+            byte[] upub = authResponse[..UPUB_LENGTH];
+            byte[] encChallenge = authResponse[UPUB_LENGTH..];
 
             byte[] iv = CalcAesIV(sID);
-            byte[] decDecData = encDecData.AesDecrypt(mk, iv);
-            byte[] decSID = decDecData[..SID_LENGTH];
-            byte[] uID = decDecData[SID_LENGTH..];
+            byte[] sidAndUid = upub.AesDecrypt(mk, iv);
+            byte[] decSID = sidAndUid[..SID_LENGTH];
+            byte[] uID = sidAndUid[SID_LENGTH..];
 
             if (!decSID.SequenceEqual(sID))
             {
@@ -73,7 +73,7 @@ namespace de.fenletec.hisac.core
             }
 
             byte[] uprv = CalculateUPRV(decSID, uID, mk);
-            if (!encDecChallenge.AesDecrypt(uprv, iv).SequenceEqual(sentChallenge))
+            if (!encChallenge.AesDecrypt(uprv, iv).SequenceEqual(sentChallenge))
             {
                 throw new InvalidOperationException("challenge authentication did not match!");
             }
